@@ -259,40 +259,40 @@ public class UIManagerScript : MonoBehaviour
             {
                 if(hit.collider.tag == "Player")
                 {
-                    // Range(0,5) returns 0 to 4.
-                    leafGenerationNumber = UnityEngine.Random.Range(0,5);
+                    // Range(0,6) returns 0 to 5, one of the six kinds below.
+                    leafGenerationNumber = UnityEngine.Random.Range(0,6);
 
                     switch(leafGenerationNumber)
                     {
                         case 0: //"Apple"
                             Debug.Log("Adding Apple");
-                            LeafFunctionality.instantiateFruit(fruit, positionLeaf, "Apple");
                             fruit.GetComponent<SpriteRenderer>().sprite = fruitSprites[2];
+                            LeafFunctionality.instantiateFruit(fruit, positionLeaf, "Apple");
                             break;
                         case 1: //"Orange"
                             Debug.Log("Adding Orange");
-                            LeafFunctionality.instantiateFruit(fruit, positionLeaf, "Orange");
                             fruit.GetComponent<SpriteRenderer>().sprite = fruitSprites[3];
+                            LeafFunctionality.instantiateFruit(fruit, positionLeaf, "Orange");
                             break;
                         case 2: //"Pear"
                             Debug.Log("Adding Pear");
-                            LeafFunctionality.instantiateFruit(fruit, positionLeaf, "Pear");
                             fruit.GetComponent<SpriteRenderer>().sprite = fruitSprites[4];
+                            LeafFunctionality.instantiateFruit(fruit, positionLeaf, "Pear");
                             break;
                         case 3: //"Banana"
                             Debug.Log("Adding Banana");
-                            LeafFunctionality.instantiateFruit(fruit, positionLeaf, "Banana");
                             fruit.GetComponent<SpriteRenderer>().sprite = fruitSprites[6];
+                            LeafFunctionality.instantiateFruit(fruit, positionLeaf, "Banana");
                             break;
                         case 4: //"Coconut"
                             Debug.Log("Adding Coconut");
-                            LeafFunctionality.instantiateFruit(fruit, positionLeaf, "Coconut");
                             fruit.GetComponent<SpriteRenderer>().sprite = fruitSprites[9];
+                            LeafFunctionality.instantiateFruit(fruit, positionLeaf, "Coconut");
                             break;
                         case 5: //"Grapes"
                             Debug.Log("Adding Grapes");
-                            LeafFunctionality.instantiateFruit(fruit, positionLeaf, "Grapes");
                             fruit.GetComponent<SpriteRenderer>().sprite = fruitSprites[11];
+                            LeafFunctionality.instantiateFruit(fruit, positionLeaf, "Grapes");
                             break;
                     }
                 }

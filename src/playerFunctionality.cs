@@ -130,8 +130,8 @@ public class playerFunctionality : MonoBehaviour
     }
 
     /// <summary>
-    /// Chooses a new random spawn point inside the box for the level; from level 6 on it only logs,
-    /// so the previous point is kept.
+    /// Chooses a new random spawn point inside the box for the level; levels 6 to 12 use the level 5
+    /// box, as changeTree gives them the level 5 tree.
     /// </summary>
     public static void changeLeafSpawnArea(int treeLevel){
         switch (treeLevel) {
@@ -151,28 +151,14 @@ public class playerFunctionality : MonoBehaviour
             UIManagerScript.positionLeaf = new Vector3(Random.Range(-1.69f, 2.57f), Random.Range(0.36f, 3.55f), 0);
             break;
         case 5:            
-            UIManagerScript.positionLeaf = new Vector3(Random.Range(-3.34f, 2.99f), Random.Range(0.96f, 4.265f), 0);
-            break;
         case 6:
-            Debug.Log("Change picture to level: " + treeLevel);
-            break;
         case 7:
-            Debug.Log("Change picture to level: " + treeLevel);
-            break;
         case 8:
-            Debug.Log("Change picture to level: " + treeLevel);
-            break;
         case 9:
-            Debug.Log("Change picture to level: " + treeLevel);
-            break;
         case 10:
-            Debug.Log("Change picture to level: " + treeLevel);
-            break;
         case 11:
-            Debug.Log("Change picture to level: " + treeLevel);
-            break;
         case 12:
-            Debug.Log("Change picture to level: " + treeLevel);
+            UIManagerScript.positionLeaf = new Vector3(Random.Range(-3.34f, 2.99f), Random.Range(0.96f, 4.265f), 0);
             break;
         }
     }

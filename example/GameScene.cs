@@ -32,7 +32,7 @@ public static class GameScene
         foreach (var tree in trees)
         {
             // The collider covers the level's spawn box, with a little to spare at its edges.
-            GameObject prefab = Prefab(tree.path.Substring(11), "Player", 0,
+            GameObject prefab = Prefab(tree.path.Split('/')[1], "Player", 0,
                 new Vector2((tree.fromX + tree.toX) / 2 - tree.x, (tree.fromY + tree.toY) / 2 - tree.y),
                 new Vector2(tree.toX - tree.fromX + 0.02f, tree.toY - tree.fromY + 0.02f));
             Resources.Add(tree.path, prefab);

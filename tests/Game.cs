@@ -75,10 +75,10 @@ static class Game
         Frames();
     }
 
-    /// <summary>A tap on the object's position on the screen.</summary>
-    public static void Tap(GameObject shown)
+    /// <summary>A tap on the screen where the world point is shown.</summary>
+    public static void Tap(Vector3 world)
     {
-        Input.Tap(Camera.main.WorldToScreenPoint(shown.transform.position));
+        Input.Tap(Camera.main.WorldToScreenPoint(world));
         Frames();
     }
 

@@ -127,13 +127,13 @@ public class JobTests
     {
         Game.Start(() => Game.WriteSave(1, 1, 8, 0, "leaf3,0.00000000,-0.50000000,0.00000000\nleaf20,-2.00000000,-2.00000000,0.00000000\n"));
 
-        Game.Tap(GameObject.Find("leaf3"));
+        Game.Tap(GameObject.Find("leaf3").transform.position);
         Assert.Contains("INSERT QUOTE FOR leaf3", Game.Drawn("Button"));
 
         Game.Tap(Game.Control("Button", "INSERT QUOTE FOR leaf3"));
         Assert.DoesNotContain("INSERT QUOTE FOR leaf3", Game.Drawn("Button"));
 
-        Game.Tap(GameObject.Find("leaf20"));
+        Game.Tap(GameObject.Find("leaf20").transform.position);
         Assert.Contains("ERROR: Only have 19 leaf quotes, this is :leaf20!", Game.Drawn("Button"));
     }
 
@@ -145,7 +145,7 @@ public class JobTests
         Game.Frames();
         GameObject fruit = Assert.Single(Game.Grown());
 
-        Game.Tap(fruit);
+        Game.Tap(fruit.transform.position);
 
         Assert.DoesNotContain(fruit, Engine.objects);
         Assert.Contains("Gained the boost from: " + fruit.name, Game.log.ToString());
@@ -156,8 +156,7 @@ public class JobTests
     {
         Game.Start();
         GameObject tree = Game.Tagged("Player")[0];
-        Input.Tap(Camera.main.WorldToScreenPoint(tree.transform.position + tree.GetComponent<BoxCollider2D>().offset));
-        Game.Frames();
+        Game.Tap(tree.transform.position + tree.GetComponent<BoxCollider2D>().offset);
         Assert.Contains("Hit: Player", Game.log.ToString());
     }
 

@@ -62,14 +62,20 @@ namespace UnityEngine
         internal static void Remove(GameObject gameObject)
         {
             objects.Remove(gameObject);
-            behaviours.RemoveAll(b => b.gameObject == gameObject);
+            gameObject.components.ForEach(Remove);
+        }
+
+        internal static void Remove(Component component)
+        {
+            if (component is MonoBehaviour behaviour && behaviours.Remove(behaviour))
+                behaviour.destroyed = true;
         }
 
         // Calls a script's message method, public or private, by name; a destroyed behaviour gets
         // none, and an exception is logged and the frame goes on, as in Unity.
         static void Send(MonoBehaviour behaviour, string message)
         {
-            if (!behaviours.Contains(behaviour))
+            if (behaviour.destroyed)
                 return;
             for (Type type = behaviour.GetType(); type != typeof(MonoBehaviour); type = type.BaseType)
             {

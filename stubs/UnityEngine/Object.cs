@@ -24,7 +24,7 @@ namespace UnityEngine
             if (obj is GameObject gameObject)
                 Engine.Remove(gameObject);
             else if (obj is Component component && component.gameObject.components.Remove(component))
-                Engine.behaviours.Remove(component as MonoBehaviour);
+                Engine.Remove(component);
         }
 
         // There is one scene and it is never unloaded, so every object already outlives loads.
@@ -95,12 +95,12 @@ namespace UnityEngine
 
     public class MonoBehaviour : Behaviour
     {
-        internal bool awoken, started;
+        internal bool awoken, started, destroyed;
 
         internal override Component Copy()
         {
             MonoBehaviour copy = (MonoBehaviour)base.Copy();
-            copy.awoken = copy.started = false;
+            copy.awoken = copy.started = copy.destroyed = false;
             return copy;
         }
     }

@@ -146,27 +146,27 @@ public class UIManagerScript : MonoBehaviour
 
             if (GUI.Button(submitDiaryButton, "Submit"))
             {
-                // Exactly one field may be filled per submission. That value is sent as its own
-                // record type, and only that field is cleared.
-                if(bloodGlucoseInput != string.Empty && insulinInput == string.Empty && trainingInput == string.Empty && foodInput == string.Empty)
+                // Exactly one field may be filled per submission, with a whole number. That value is
+                // sent as its own record type, and only that field is cleared.
+                if(int.TryParse(bloodGlucoseInput, out int glucose) && insulinInput == string.Empty && trainingInput == string.Empty && foodInput == string.Empty)
                 {
                     //sends intent to the diary app
-                    androidIntentInformationSend.sendIntent2Diary("GlucoseRecord", int.Parse(bloodGlucoseInput), "This is Glucose test");
+                    androidIntentInformationSend.sendIntent2Diary("GlucoseRecord", glucose, "This is Glucose test");
                     bloodGlucoseInput = string.Empty;
                 }
-                else if (bloodGlucoseInput == string.Empty && insulinInput != string.Empty && trainingInput == string.Empty && foodInput == string.Empty)
+                else if (bloodGlucoseInput == string.Empty && int.TryParse(insulinInput, out int insulin) && trainingInput == string.Empty && foodInput == string.Empty)
                 {
-                    androidIntentInformationSend.sendIntent2Diary("InsulinRecord", int.Parse(insulinInput), "This is Insulin test");
+                    androidIntentInformationSend.sendIntent2Diary("InsulinRecord", insulin, "This is Insulin test");
                     insulinInput = string.Empty;
                 }
-                else if (bloodGlucoseInput == string.Empty && insulinInput == string.Empty && trainingInput != string.Empty && foodInput == string.Empty)
+                else if (bloodGlucoseInput == string.Empty && insulinInput == string.Empty && int.TryParse(trainingInput, out int training) && foodInput == string.Empty)
                 {
-                    androidIntentInformationSend.sendIntent2Diary("ActivityRecord", int.Parse(trainingInput), "This is activity test");
+                    androidIntentInformationSend.sendIntent2Diary("ActivityRecord", training, "This is activity test");
                     trainingInput = string.Empty;
                 }
-                else if (bloodGlucoseInput == string.Empty && insulinInput == string.Empty && trainingInput == string.Empty && foodInput != string.Empty)
+                else if (bloodGlucoseInput == string.Empty && insulinInput == string.Empty && trainingInput == string.Empty && int.TryParse(foodInput, out int food))
                 {
-                    androidIntentInformationSend.sendIntent2Diary("CarbRecord", int.Parse(foodInput), "This is food test");
+                    androidIntentInformationSend.sendIntent2Diary("CarbRecord", food, "This is food test");
                     foodInput = string.Empty;
                 }
                   

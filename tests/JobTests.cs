@@ -40,7 +40,7 @@ public class JobTests
     }
 
     [Fact]
-    public void DiaryEntrySendsOneFilledFieldAndRefusesNoneOrTwo()
+    public void DiaryEntrySendsOneFilledFieldAndRefusesNoneTwoOrText()
     {
         Game.Start();
         Game.Enter((1, "7"));
@@ -54,13 +54,15 @@ public class JobTests
         Game.ui.DiaryButton();
 
         Game.Enter();
+        Game.Enter((2, "ab"));
+        Assert.Empty(Game.Drawn("Box"));
         Game.Enter((0, "120"), (3, "45"));
 
         Assert.Single(MyActivity.received);
-        Assert.Equal(2, Game.log.ToString().Split('\n').Count(line => line.StartsWith("Something wrong happened during submission")));
+        Assert.Equal(3, Game.log.ToString().Split('\n').Count(line => line.StartsWith("Something wrong happened during submission")));
         Game.ui.DiaryButton();
         Game.Frames();
-        Assert.Equal(new[] { "120", "", "", "45" }, Game.Drawn("TextField"));
+        Assert.Equal(new[] { "120", "", "ab", "45" }, Game.Drawn("TextField"));
     }
 
     [Fact]

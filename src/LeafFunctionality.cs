@@ -73,13 +73,14 @@ public class LeafFunctionality : MonoBehaviour
         spawnALeaf = false;
     }
 
-    public static void instantiateFruit(GameObject fruit, Vector3 positionLeaf, string fruitType)
+    public static GameObject instantiateFruit(GameObject fruit, Vector3 positionLeaf, string fruitType)
     {
         GameObject theFruit = (GameObject) Instantiate(fruit, positionLeaf, Quaternion.identity);
         theFruit.name = fruitType;
         fruitSpawnNumber++;
 
         spawnAFruit = false;
+        return theFruit;
     }
 
     public static void instantiateFromDictionary(string leafName, Vector3 positionDictionaryLeaf)

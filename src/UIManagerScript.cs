@@ -266,33 +266,27 @@ public class UIManagerScript : MonoBehaviour
                     {
                         case 0: //"Apple"
                             Debug.Log("Adding Apple");
-                            fruit.GetComponent<SpriteRenderer>().sprite = fruitSprites[2];
-                            LeafFunctionality.instantiateFruit(fruit, positionLeaf, "Apple");
+                            LeafFunctionality.instantiateFruit(fruit, positionLeaf, "Apple").GetComponent<SpriteRenderer>().sprite = fruitSprites[2];
                             break;
                         case 1: //"Orange"
                             Debug.Log("Adding Orange");
-                            fruit.GetComponent<SpriteRenderer>().sprite = fruitSprites[3];
-                            LeafFunctionality.instantiateFruit(fruit, positionLeaf, "Orange");
+                            LeafFunctionality.instantiateFruit(fruit, positionLeaf, "Orange").GetComponent<SpriteRenderer>().sprite = fruitSprites[3];
                             break;
                         case 2: //"Pear"
                             Debug.Log("Adding Pear");
-                            fruit.GetComponent<SpriteRenderer>().sprite = fruitSprites[4];
-                            LeafFunctionality.instantiateFruit(fruit, positionLeaf, "Pear");
+                            LeafFunctionality.instantiateFruit(fruit, positionLeaf, "Pear").GetComponent<SpriteRenderer>().sprite = fruitSprites[4];
                             break;
                         case 3: //"Banana"
                             Debug.Log("Adding Banana");
-                            fruit.GetComponent<SpriteRenderer>().sprite = fruitSprites[6];
-                            LeafFunctionality.instantiateFruit(fruit, positionLeaf, "Banana");
+                            LeafFunctionality.instantiateFruit(fruit, positionLeaf, "Banana").GetComponent<SpriteRenderer>().sprite = fruitSprites[6];
                             break;
                         case 4: //"Coconut"
                             Debug.Log("Adding Coconut");
-                            fruit.GetComponent<SpriteRenderer>().sprite = fruitSprites[9];
-                            LeafFunctionality.instantiateFruit(fruit, positionLeaf, "Coconut");
+                            LeafFunctionality.instantiateFruit(fruit, positionLeaf, "Coconut").GetComponent<SpriteRenderer>().sprite = fruitSprites[9];
                             break;
                         case 5: //"Grapes"
                             Debug.Log("Adding Grapes");
-                            fruit.GetComponent<SpriteRenderer>().sprite = fruitSprites[11];
-                            LeafFunctionality.instantiateFruit(fruit, positionLeaf, "Grapes");
+                            LeafFunctionality.instantiateFruit(fruit, positionLeaf, "Grapes").GetComponent<SpriteRenderer>().sprite = fruitSprites[11];
                             break;
                     }
                 }

@@ -104,6 +104,7 @@ public class JobTests
     public void FruitOfAllSixKindsGrowsEachWithItsOwnSprite()
     {
         Game.Start();
+        Sprite prefabSprite = Game.ui.fruit.GetComponent<SpriteRenderer>().sprite;
         for (int i = 0; i < 60; i++)
         {
             LeafFunctionality.spawnFruit();
@@ -112,6 +113,7 @@ public class JobTests
 
         var kinds = Game.Grown().Select(o => (o.name, o.GetComponent<SpriteRenderer>().sprite.name)).Distinct().OrderBy(k => k.Item1);
         Assert.Equal(new[] { ("Apple", "orangeLeafBig_2"), ("Banana", "orangeLeafBig_6"), ("Coconut", "orangeLeafBig_9"), ("Grapes", "orangeLeafBig_11"), ("Orange", "orangeLeafBig_3"), ("Pear", "orangeLeafBig_4") }, kinds);
+        Assert.Same(prefabSprite, Game.ui.fruit.GetComponent<SpriteRenderer>().sprite);
     }
 
     [Fact]

@@ -23,13 +23,13 @@ public class persistentLeafBehaviour : MonoBehaviour
     public static List<Vector3> treeHitPositions;
 
     /// <summary>
-    /// Built once in the static initializer, so persistentDataPath is read the first time this
-    /// class is touched.
+    /// Built on each use, as Unity does not allow persistentDataPath to be read while it builds
+    /// the component.
     /// </summary>
-    static string savedDataPath = Application.persistentDataPath + "/savedLeafData";
+    static string savedDataPath { get { return Application.persistentDataPath + "/savedLeafData"; } }
 
     static string dictionaryName = "PersistentDictionaryLeaf.txt";
-    static string dictionaryFullName = savedDataPath + "/" + dictionaryName;
+    static string dictionaryFullName { get { return savedDataPath + "/" + dictionaryName; } }
 
     string checkMode()
     {

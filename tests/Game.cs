@@ -20,7 +20,7 @@ static class Game
     public static UIManagerScript ui;
     public static StringWriter log;
 
-    // persistentLeafBehaviour reads the folder once, so it is set before any script runs.
+    // One save folder for the whole run, set before any script runs.
     static Game() => Application.persistentDataPath = dataPath;
 
     /// <summary>A new scene and its first frame; save, when given, writes the files it starts from.</summary>

@@ -76,9 +76,7 @@ public class persistentLeafBehaviour : MonoBehaviour
                         Debug.Log("Hello 2");
                         if(hit0.collider.tag == "Player"){
                             Debug.Log("ADDING ITEM TO TREEHITPOS!");
-                            // Stores the current positionLeaf rather than the sampled newLeafPos,
-                            // so every try adds the same vector.
-                            treeHitPositions.Add(UIManagerScript.positionLeaf);
+                            treeHitPositions.Add(newLeafPos);
                         }
                     }
                     break;
@@ -92,7 +90,7 @@ public class persistentLeafBehaviour : MonoBehaviour
                         Debug.Log("Hello 2");
                         if(hit1.collider.tag == "Player"){
                             Debug.Log("ADDING ITEM TO TREEHITPOS!");
-                            treeHitPositions.Add(UIManagerScript.positionLeaf);
+                            treeHitPositions.Add(newLeafPos);
                         }
                     }
                     break;
@@ -106,7 +104,7 @@ public class persistentLeafBehaviour : MonoBehaviour
                         Debug.Log("Hello 2");
                         if(hit2.collider.tag == "Player"){
                             Debug.Log("ADDING ITEM TO TREEHITPOS!");
-                            treeHitPositions.Add(UIManagerScript.positionLeaf);
+                            treeHitPositions.Add(newLeafPos);
                         }
                     }
                     break;
@@ -120,7 +118,7 @@ public class persistentLeafBehaviour : MonoBehaviour
                         Debug.Log("Hello 2");
                         if(hit3.collider.tag == "Player"){
                             Debug.Log("ADDING ITEM TO TREEHITPOS!");
-                            treeHitPositions.Add(UIManagerScript.positionLeaf);
+                            treeHitPositions.Add(newLeafPos);
                         }
                     }
                     break;
@@ -134,7 +132,7 @@ public class persistentLeafBehaviour : MonoBehaviour
                         Debug.Log("Hello 2");
                         if(hit4.collider.tag == "Player"){
                             Debug.Log("ADDING ITEM TO TREEHITPOS!");
-                            treeHitPositions.Add(UIManagerScript.positionLeaf);
+                            treeHitPositions.Add(newLeafPos);
                         }
                     }
                     break;
@@ -148,7 +146,7 @@ public class persistentLeafBehaviour : MonoBehaviour
                         Debug.Log("Hello 2");
                         if(hit5.collider.tag == "Player"){
                             Debug.Log("ADDING ITEM TO TREEHITPOS!");
-                            treeHitPositions.Add(UIManagerScript.positionLeaf);
+                            treeHitPositions.Add(newLeafPos);
                         }
                     }
                     break;

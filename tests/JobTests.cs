@@ -83,6 +83,7 @@ public class JobTests
                 Assert.Equal((2, "treeLevels_1(Clone)"), (treeLevelBehavior.treeLevel, tree));
                 Assert.Equal(3, before.Length);
                 Assert.Empty(before.Intersect(Engine.objects));
+                Assert.Equal(10, persistentLeafBehaviour.treeHitPositions.Distinct().Count());
             }
         }
 

@@ -54,7 +54,7 @@ public class GameControl : MonoBehaviour
         // If there is no save file, the static counters keep their current values.
         if(File.Exists(Application.persistentDataPath + "/playerInfo.dat"))
         {
-            FileStream file = File.Open(Application.persistentDataPath + "/playerInfo.dat", FileMode.Open);
+            using FileStream file = File.Open(Application.persistentDataPath + "/playerInfo.dat", FileMode.Open);
             BinaryReader reader = new BinaryReader(file);
             PlayerData data = new PlayerData();
             data.level = reader.ReadInt32();

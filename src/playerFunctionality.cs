@@ -20,7 +20,7 @@ public class playerFunctionality : MonoBehaviour
 
     public static void changeTree(int treeLevel)
     {
-        // Level 0 keeps the starting tree, and levels above 12 change nothing.
+        // Level 0 keeps the starting tree, and levels above 12 keep the level 12 tree.
         switch (treeLevel) {
         case 0:
             Debug.Log("Change picture to level: " + treeLevel);
@@ -119,6 +119,7 @@ public class playerFunctionality : MonoBehaviour
             UIManagerScript.positionLeaf = new Vector3(Random.Range(-3.34f, 2.99f), Random.Range(0.96f, 4.265f), 0);
             break;
         case 12:
+        default:
             Debug.Log("Change picture to level: " + treeLevel);
             Destroy(currentObject);
 
@@ -130,7 +131,7 @@ public class playerFunctionality : MonoBehaviour
     }
 
     /// <summary>
-    /// Chooses a new random spawn point inside the box for the level; levels 6 to 12 use the level 5
+    /// Chooses a new random spawn point inside the box for the level; levels from 6 on use the level 5
     /// box, as changeTree gives them the level 5 tree.
     /// </summary>
     public static void changeLeafSpawnArea(int treeLevel){
@@ -158,14 +159,14 @@ public class playerFunctionality : MonoBehaviour
         case 10:
         case 11:
         case 12:
+        default:
             UIManagerScript.positionLeaf = new Vector3(Random.Range(-3.34f, 2.99f), Random.Range(0.96f, 4.265f), 0);
             break;
         }
     }
 
     /// <summary>
-    /// Same boxes as changeLeafSpawnArea, but sets the spawn point for newly added leaves; levels
-    /// outside 0 to 12 leave it unchanged.
+    /// Same boxes as changeLeafSpawnArea, but sets the spawn point for newly added leaves.
     /// </summary>
     public static void changeNewLeafSpawnArea(int treeLevel){
         switch (treeLevel) {
@@ -192,6 +193,7 @@ public class playerFunctionality : MonoBehaviour
         case 10:
         case 11:
         case 12:
+        default:
             persistentLeafBehaviour.newLeafPos = new Vector3(Random.Range(-3.34f, 2.99f), Random.Range(0.96f, 4.265f), 0);
             break;
         }

@@ -120,11 +120,15 @@ public class JobTests
     [Fact]
     public void FromLevelSixEachEntryStillGrows()
     {
-        Game.Start(() => Game.WriteSave(6, 20, 26, 0, ""));
-        for (int entry = 0; entry < 3; entry++)
-            Game.Enter((0, "1"));
+        foreach (int level in new[] { 6, 13 })
+        {
+            Game.Start(() => Game.WriteSave(level, 90, 96, 0, ""));
+            for (int entry = 0; entry < 3; entry++)
+                Game.Enter((0, "1"));
 
-        Assert.Equal(3, Game.Grown().Length);
+            Assert.Equal("treeLevels_4(Clone)", Assert.Single(Game.Tagged("Player")).name);
+            Assert.Equal(3, Game.Grown().Length);
+        }
     }
 
     [Fact]

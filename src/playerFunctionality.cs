@@ -186,13 +186,6 @@ public class playerFunctionality : MonoBehaviour
             persistentLeafBehaviour.newLeafPos = new Vector3(Random.Range(-1.69f, 2.57f), Random.Range(0.36f, 3.55f), 0);
             break;
         case 5:            
-        case 6:
-        case 7:
-        case 8:
-        case 9:
-        case 10:
-        case 11:
-        case 12:
         default:
             persistentLeafBehaviour.newLeafPos = new Vector3(Random.Range(-3.34f, 2.99f), Random.Range(0.96f, 4.265f), 0);
             break;

@@ -14,27 +14,20 @@ public class androidIntentInformationSend : MonoBehaviour
 
     public static void sendIntent2Diary(string recordType, int recordValue, string recordComment)
     {
-        DateTime epochStart = new System.DateTime(1970, 1, 1, 0, 0, 0, System.DateTimeKind.Utc);
+        DateTime epochStart = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc);
         // The time is sent as whole seconds since the Unix epoch in UTC.
-        int cur_time = (int)(System.DateTime.UtcNow - epochStart).TotalSeconds;
+        int cur_time = (int)(DateTime.UtcNow - epochStart).TotalSeconds;
 
         Debug.Log("Trying to send: " + recordType + " " + recordValue + " " + cur_time + " " + recordComment + " com.example.myapp");
 
-        AndroidJavaClass UnityPlayer = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
-        try
+        using (AndroidJavaClass UnityPlayer = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
         {
             // The current activity is fetched on every call and passed in as context before
             // sending.
             activityContext = UnityPlayer.GetStatic<AndroidJavaObject>("currentActivity");
         }
-        finally
-        {
-            if (UnityPlayer != null)
-                ((IDisposable)UnityPlayer).Dispose();
-        }
 
-        AndroidJavaClass objClass = new AndroidJavaClass("com.example.myapp.MyActivity");
-        try
+        using (AndroidJavaClass objClass = new AndroidJavaClass("com.example.myapp.MyActivity"))
         {
             myapp = objClass.CallStatic<AndroidJavaObject>("instance");
             myapp.Call("setContext", activityContext);
@@ -43,11 +36,6 @@ public class androidIntentInformationSend : MonoBehaviour
             // package.
             objArray = new object[] { recordType, recordValue, cur_time, recordComment, "com.example.myapp" };
             myapp.Call("sendIntent", objArray);
-        }
-        finally
-        {
-            if (objClass != null)
-                ((IDisposable)objClass).Dispose();
         }
     }
 }

@@ -63,19 +63,19 @@ public class LeafFunctionality : MonoBehaviour
 
     public static void instantiateLeaf(GameObject leaf, Vector3 positionLeaf)
     {
-        GameObject theLeaf = (GameObject)Instantiate(leaf, positionLeaf, Quaternion.identity);
+        GameObject theLeaf = Instantiate(leaf, positionLeaf, Quaternion.identity);
         theLeaf.name = "leaf" + leafSpawnNumber;
         leafSpawnNumber++;
 
         // Dictionary.Add throws on a duplicate key. Names stay unique only while leafSpawnNumber
         // keeps rising past every existing leaf.
-        persistentLeafBehaviour.theDictionary.Add(theLeaf.transform.name.ToString(), Vector3ToString(positionLeaf));
+        persistentLeafBehaviour.theDictionary.Add(theLeaf.transform.name, Vector3ToString(positionLeaf));
         spawnALeaf = false;
     }
 
     public static GameObject instantiateFruit(GameObject fruit, Vector3 positionLeaf, string fruitType)
     {
-        GameObject theFruit = (GameObject) Instantiate(fruit, positionLeaf, Quaternion.identity);
+        GameObject theFruit = Instantiate(fruit, positionLeaf, Quaternion.identity);
         theFruit.name = fruitType;
         fruitSpawnNumber++;
 
@@ -90,6 +90,6 @@ public class LeafFunctionality : MonoBehaviour
         // leafName must be "leaf" followed by digits. For example, "leaf7" sets the counter to 8,
         // so the counter ends up one past the last leaf restored.
         leafSpawnNumber = int.Parse(leafName.Substring(4)) + 1;
-        persistentLeafBehaviour.theDictionary.Add(theLeaf.transform.name.ToString(), Vector3ToString(positionDictionaryLeaf));
+        persistentLeafBehaviour.theDictionary.Add(theLeaf.transform.name, Vector3ToString(positionDictionaryLeaf));
     }
 }

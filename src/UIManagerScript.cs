@@ -260,7 +260,7 @@ public class UIManagerScript : MonoBehaviour
                 if(hit.collider.tag == "Player")
                 {
                     // Range(0,6) returns 0 to 5, one of the six kinds below.
-                    leafGenerationNumber = UnityEngine.Random.Range(0,6);
+                    leafGenerationNumber = Random.Range(0,6);
 
                     switch(leafGenerationNumber)
                     {

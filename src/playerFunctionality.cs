@@ -29,7 +29,7 @@ public class playerFunctionality : MonoBehaviour
             Debug.Log("Change picture to level: " + treeLevel);
             Destroy(currentObject);
             
-            playerFunctionality.initPos = new Vector3(0.01f, -0.18f, 0f);
+            initPos = new Vector3(0.01f, -0.18f, 0f);
             // The prefab index is one below the level, so level 1 loads treeLevels_0 and level 5
             // loads treeLevels_4.
             currentObject = Instantiate(Resources.Load("TreeGrowth/treeLevels_0"), initPos, Quaternion.identity) as GameObject;

@@ -31,7 +31,7 @@ public class UIManagerScript : MonoBehaviour
     private string bloodGlucoseInput = string.Empty, insulinInput = string.Empty, trainingInput = string.Empty, foodInput = string.Empty;
     public GUIStyle diaryStyle, multiplayerStyle, unlockablesStyle, leafQuoteWindowStyle, inputStyle, closeStyle, testingLabelStyle;
 
-    private static int leafGenerationNumber;
+    private static int fruitGenerationNumber;
     public GameObject leaf, fruit;
     public Sprite[] fruitSprites;
     public static Vector3 positionLeaf;
@@ -260,9 +260,9 @@ public class UIManagerScript : MonoBehaviour
                 if(hit.collider.tag == "Player")
                 {
                     // Range(0,6) returns 0 to 5, one of the six kinds below.
-                    leafGenerationNumber = Random.Range(0,6);
+                    fruitGenerationNumber = Random.Range(0,6);
 
-                    switch(leafGenerationNumber)
+                    switch(fruitGenerationNumber)
                     {
                         case 0: //"Apple"
                             Debug.Log("Adding Apple");
